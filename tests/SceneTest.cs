@@ -75,6 +75,13 @@ public abstract class SceneTest
         Engine.Step(steps);
     }
 
+    // A press, and the half second that a talk waits for the next one.
+    protected static void Press(KeyCode key = KeyCode.E)
+    {
+        Hold(1, key);
+        Hold(29);
+    }
+
     protected static string State(GameObject obj)
     {
         return obj.GetComponent<Animator>().state;

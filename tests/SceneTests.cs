@@ -59,8 +59,7 @@ public class SceneTests : SceneTest
             Assert.Equal("textap1", State(boxes[speaker]));
             Assert.Equal(shows[speaker], string.Join(" ", heads.Take(3).Select(State)));
         }
-        Hold(1, KeyCode.E);
-        Hold(29);
+        Press();
         Assert.All(said, text => Assert.Equal("", Shown(text)));
         Assert.False(band.dialog4);
         Assert.Equal("idle idle vokalsheklol", string.Join(" ", heads.Take(3).Select(State)));

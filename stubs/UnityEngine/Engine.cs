@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float stepTime = 0.02f;
+        internal const float stepTime = 0.02f;
         internal static int steps;
         internal static string activeScene = "";
         internal static readonly List<GameObject> objects = new List<GameObject>();
