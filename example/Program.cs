@@ -46,8 +46,9 @@ cam.yspeed = 0.005f;
 cam.n = 10;
 
 GameObject person = Make("person", 4f);
-person.AddComponent<BoxCollider2D>().size = new Vector2(2f, 2f);
-person.GetComponent<BoxCollider2D>().isTrigger = true;
+BoxCollider2D personBox = person.AddComponent<BoxCollider2D>();
+personBox.size = new Vector2(2f, 2f);
+personBox.isTrigger = true;
 AudioSource personAudio = person.AddComponent<AudioSource>();
 person.AddComponent<dialogsoundmanager>().sound = new AudioClip { name = "okda" };
 dialog talk = person.AddComponent<dialog>();
