@@ -22,9 +22,12 @@ public class PlayerTests : SceneTest
         Hold(1);
         Assert.Equal("idle3", State(player.sprite));
 
-        Tagged("CA", 1f, 100f);
+        GameObject wall = Tagged("CA", 1f, 100f);
         Hold(2, KeyCode.D);
         Assert.Equal("idle3", State(player.sprite));
+        wall.transform.position = new Vector3(500f, 0f, 0f);
+        Hold(2, KeyCode.D);
+        Assert.Equal("walk2", State(player.sprite));
     }
 
     [Fact]
