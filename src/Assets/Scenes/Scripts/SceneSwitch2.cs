@@ -13,6 +13,7 @@ public class SceneSwitch2 : MonoBehaviour
     public int playerphrase;
     public string playertext;
     public bool sootrue;
+    private bool loading;
     private void FixedUpdate()
     {
         if (sootrue)
@@ -31,8 +32,9 @@ public class SceneSwitch2 : MonoBehaviour
         {
             playertext = player.GetComponent<playercontrol>().talk[playerphrase];
         }
-        if (playertext == text)
+        if (playertext == text && !loading)
         {
+            loading = true;
             StartCoroutine(NextScene());
         }
     }
