@@ -10,9 +10,9 @@ public class Switch : MonoBehaviour
     public GameObject Poezd;
     public AudioClip sound;
     public bool playsound;
-    private void OnTriggerEnter2D(Collider2D kiska)
+    private void OnTriggerEnter2D(Collider2D other)
     {
-        if (kiska.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             StartCoroutine(animashka());
         }

@@ -17,9 +17,9 @@ public class amim : MonoBehaviour
 
     }
 
-    private void OnTriggerEnter2D(Collider2D grevgenialno)
+    private void OnTriggerEnter2D(Collider2D other)
     {
-        if (grevgenialno.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             a.GetComponent<Animator>().Play("autro2");
         }
