@@ -8,7 +8,7 @@ public class soundmanager : MonoBehaviour
     public AudioSource AudioSrc;
     private float time1;
     public float timeint;
-    private int int1 = -1;
+    private int step = -1;
     void Start()
     {
         AudioSrc = GetComponent<AudioSource>();
@@ -18,16 +18,16 @@ public class soundmanager : MonoBehaviour
         if (Input.GetKey("a") && GetComponent<playercontrol>().moving == true && GetComponent<playercontrol>().CA == false && Time.time > time1
             || Input.GetKey("d") && GetComponent<playercontrol>().moving == true && GetComponent<playercontrol>().CA == false && Time.time > time1)
         {
-            if (int1 % 4 == 1)
+            if (step % 4 == 1)
             {
                 AudioSrc.PlayOneShot(walkingsound1);
             }
-            else if (int1 % 4 == 3)
+            else if (step % 4 == 3)
             {
                 AudioSrc.PlayOneShot(walkingsound2);
             }
             time1 = Time.time + timeint;
-            int1 += 1;
+            step += 1;
         }
     }
 }
