@@ -9,7 +9,7 @@ public class camera : MonoBehaviour
     public float min;
 
     public float yspeed;
-    bool face;
+    bool up;
     private int i;
     public int n;
     // Start is called before the first frame update
@@ -24,18 +24,18 @@ public class camera : MonoBehaviour
         if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D))
         {
             i++;
-            if (face == true)
+            if (up == true)
             {
                 transform.Translate(0, yspeed, 0);
             }
-            if (face == false)
+            if (up == false)
             {
                 transform.Translate(0, -yspeed, 0);
             }
             if (i == n)
             {
                 i = 0;
-                face = !face;
+                up = !up;
             }
         }
         if (kiska.transform.position.x < max && kiska.transform.position.x > min)
